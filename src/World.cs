@@ -432,7 +432,7 @@ public class World : MonoBehaviour
 				Hungry -= 10;
 				Sad -= 10;
 				Thirsty += 15;
-				Sick += 10;
+				Sick += 15;
 				Money -= 10;
 			}
 			else {
@@ -851,20 +851,20 @@ public class World : MonoBehaviour
 				{ 
 					hours -= 24; 
 					days += 1;
-					PlayerPrefs.SetInt("ClassesToday", 0);
+					ClassesToday = 0;
 					if(home==1)
 					{
-						PlayerPrefs.SetInt("Money",(PlayerPrefs.GetInt("Money")+10));
+						Money += 10;
 					}
-					PlayerPrefs.SetInt("DaysDue",(PlayerPrefs.GetInt("DaysDue")+1));
+					DaysDue += 1;
 					// Homes 1 and 4 pay no rent; any other home is checked once DaysDue reaches 7.
 					// If Money is short, the screen fades and scene 1 loads.
-					if(home!=1&&home!=4&&PlayerPrefs.GetInt("DaysDue")>=7)
+					if(home!=1&&home!=4&&DaysDue>=7)
 					{
-						if(PlayerPrefs.GetInt("Money")>=PlayerPrefs.GetInt("Due"))
+						if(Money>=Due)
 						{
-							PlayerPrefs.SetInt("DaysDue",0);
-							PlayerPrefs.SetInt("Money",(PlayerPrefs.GetInt("Money")-PlayerPrefs.GetInt("Due")));
+							DaysDue=0;
+							Money -= Due;
 						}
 						else
 						{
