@@ -38,4 +38,14 @@ static class Play
     public static float Float(string key) => PlayerPrefs.GetFloat(key);
 
     public static int Scene => Application.loadedLevel;
+
+    /// <summary>Whether a script of the scene has its fade (the Animator's Blacking flag) on.</summary>
+    public static bool Fading()
+    {
+        foreach (var script in Player.Scripts)
+            foreach (var animator in script.GetComponents<Animator>())
+                if (animator.flags.TryGetValue("Blacking", out var on) && on)
+                    return true;
+        return false;
+    }
 }
