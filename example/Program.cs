@@ -73,12 +73,13 @@ public static class Program
                 Player.Frame();
                 break;
             case "drag":
+                float stepX = float.Parse(words[1]) / 20, stepY = float.Parse(words[2]) / 20;
                 Player.Point(null);
                 Player.Press();
                 Player.Frame();
                 for (int step = 0; step < 20; step++)
                 {
-                    Player.Move(float.Parse(words[1]) / 20, float.Parse(words[2]) / 20);
+                    Player.Move(stepX, stepY);
                     Player.Frame();
                 }
                 Player.Release();
