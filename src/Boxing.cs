@@ -9,7 +9,7 @@ public class Boxing : MonoBehaviour {
     /// Counts frames, not seconds: it starts at the frame rate and drops by one each frame, so
     /// about one game second passes per real second at that rate.
     /// </summary>
-    float seconds = 1/Time.deltaTime;
+    float seconds;
     float minutes = 15;
     public Text textTime;
     public Canvas ScoreCanvas;
@@ -19,6 +19,7 @@ public class Boxing : MonoBehaviour {
     public Button EndEx;
     // Use this for initialization
     void Start () {
+        seconds = 1/Time.deltaTime;
         EndEx.onClick.AddListener(delegate{Application.LoadLevel(5);});
     }
 

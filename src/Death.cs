@@ -53,9 +53,8 @@ public class Death : MonoBehaviour {
         // The price grows 1.2 times per death: 75, 90, 108, 129 for Deaths 0 to 3.
         PayText.text = "Pay $"+System.Convert.ToInt32(75f*Mathf.Pow(System.Convert.ToSingle(1.2),PlayerPrefs.GetInt("Deaths"))).ToString();
         Pay.onClick.AddListener(delegate{
-        // The price is converted to Int16 here but to Int32 in the label, so the two can differ
-        // once it passes 32767; Money can go negative.
-        int Rand = PlayerPrefs.GetInt("Money")-System.Convert.ToInt16
+        // The price is rounded as in the label; Money can go negative.
+        int Rand = PlayerPrefs.GetInt("Money")-System.Convert.ToInt32
         (75f*Mathf.Pow(System.Convert.ToSingle(1.2),PlayerPrefs.GetInt("Deaths")));
         PlayerPrefs.SetInt("Money",Rand);
         PlayerPrefs.SetInt("Deaths",PlayerPrefs.GetInt("Deaths")+1);

@@ -114,10 +114,8 @@ public class WorkScript : MonoBehaviour {
 		CCounter=-180;	
 		CanvasWorking.enabled=true;
 		double temp = paycurrent*10;
-		// Pay is scaled by ten and rounded to a whole amount, so 1.2 gives 12. ToInt16 throws an
-		// OverflowException above 32767, which the Lawyer rate (50) reaches after about 10
-		// promotions.
-		int money = System.Convert.ToInt16 (temp); 
+		// Pay is scaled by ten and rounded to a whole amount, so 1.2 gives 12.
+		int money = System.Convert.ToInt32 (temp); 
 		PlayerPrefs.SetInt ("Money",PlayerPrefs.GetInt("Money")+money);
 		// Happiness rises only when the player works before hour 10 and falls when working after
 		// hour 16. The check reads Hours before it is overwritten below.
@@ -363,8 +361,8 @@ public class WorkScript : MonoBehaviour {
 		// 8.96, paid as 90 money per work.
 		paycurrent = pay [currentwork] * Mathf.Pow (System.Convert.ToSingle (1.6), workLevel);
 		// The promotion target grows by the same 1.6x per level: 45 at level 0, 72 at level 1, 115
-		// at level 2. ToInt16 throws once the result passes 32767, which happens around level 16.
-		BHappinessMax =System.Convert.ToInt16( 45 * Mathf.Pow (System.Convert.ToSingle (1.6), workLevel));
+		// at level 2.
+		BHappinessMax =System.Convert.ToInt32( 45 * Mathf.Pow (System.Convert.ToSingle (1.6), workLevel));
 		CCounter++;
 
 		barr = BHappiness;

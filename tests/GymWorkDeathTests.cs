@@ -82,6 +82,12 @@ public class GymWorkDeathTests
         Assert.Equal(90, Int("Money"));
         Assert.Equal(8, Int("BHappiness"));
 
+        Start(7, "Hours", 9, "CurrentWork", 11, "workLevel", 15);
+        Do("click Lawyer");
+        Assert.True(Shown("CanvasWork"));
+        Do("click work");
+        Assert.Equal(576461, Int("Money"));
+
         Start(7, "CurrentWork", 2, "workLevel", 2, "BHappiness", 115);
         Assert.True(Promote.enabled);
         Assert.Equal(Color.white, Promote.image.color);

@@ -30,7 +30,16 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
-            var component = (Component)Activator.CreateInstance(type);
+            Component component;
+            Time.constructing = true;
+            try
+            {
+                component = (Component)Activator.CreateInstance(type);
+            }
+            finally
+            {
+                Time.constructing = false;
+            }
             component.gameObject = this;
             components.Add(component);
             // Unity gives an object a RectTransform once a UI component is on it.
@@ -235,7 +244,12 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime => 1 / 60f;
+        internal static bool constructing;
+
+        /// <summary>Refused while a component is made, as Unity refuses it in a field initializer.</summary>
+        public static float deltaTime => constructing
+            ? throw new InvalidOperationException("Time.deltaTime can't be read while a component is made; read it in Start")
+            : 1 / 60f;
     }
 
     public static class Mathf
