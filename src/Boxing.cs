@@ -53,9 +53,9 @@ public class Boxing : MonoBehaviour {
         if (minutes < 0 && pocco) {
             // Integer division: 25 punches show Strength +2 and Energy 3, and Energy 3 is added to
             // Sick.
-            Scores.text = "Punches : "+punches+"\nStrength : +"+System.Convert.ToInt32(punches/10)+"\nUsed Energy : "+(System.Convert.ToInt32(punches/10)+1);
+            Scores.text = "Punches : "+punches+"\nStrength : +"+punches/10+"\nUsed Energy : "+(punches/10+1);
             ScoreCanvas.enabled = true;
-            PlayerPrefs.SetFloat("Sick",PlayerPrefs.GetFloat("Sick")+(System.Convert.ToInt32(punches/10)+1));
+            PlayerPrefs.SetFloat("Sick",PlayerPrefs.GetFloat("Sick")+(punches/10+1));
             pocco = false;
         }
     }

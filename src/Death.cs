@@ -51,11 +51,11 @@ public class Death : MonoBehaviour {
         }
         Died.enabled = true;
         // The price grows 1.2 times per death: 75, 90, 108, 129 for Deaths 0 to 3.
-        PayText.text = "Pay $"+System.Convert.ToInt32(75f*Mathf.Pow(System.Convert.ToSingle(1.2),PlayerPrefs.GetInt("Deaths"))).ToString();
+        PayText.text = "Pay $"+System.Convert.ToInt32(75f*Mathf.Pow(1.2f,PlayerPrefs.GetInt("Deaths"))).ToString();
         Pay.onClick.AddListener(delegate{
         // The price is rounded as in the label; Money can go negative.
         int Rand = PlayerPrefs.GetInt("Money")-System.Convert.ToInt32
-        (75f*Mathf.Pow(System.Convert.ToSingle(1.2),PlayerPrefs.GetInt("Deaths")));
+        (75f*Mathf.Pow(1.2f,PlayerPrefs.GetInt("Deaths")));
         PlayerPrefs.SetInt("Money",Rand);
         PlayerPrefs.SetInt("Deaths",PlayerPrefs.GetInt("Deaths")+1);
         PlayerPrefs.SetFloat("Sick",0);

@@ -152,10 +152,10 @@ public class FlatLow : MonoBehaviour {
             minutes++;
              // Per game minute Sick rises 0.1 and the others about 1/60, so the others take about
              // 6000 minutes to reach 100.
-             Sick += System.Convert.ToSingle(0.1);
-             Sad += System.Convert.ToSingle(0.016666);
-             Thirsty += System.Convert.ToSingle(0.016666);
-             Hungry += System.Convert.ToSingle(0.016666);
+             Sick += 0.1f;
+             Sad += 0.016666f;
+             Thirsty += 0.016666f;
+             Hungry += 0.016666f;
             // Sleep can push hours past 24; one day is subtracted per game minute until it is back
             // in range.
             if (minutes >= 60) {

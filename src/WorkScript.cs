@@ -359,10 +359,10 @@ public class WorkScript : MonoBehaviour {
 		// Pay per hour grows by 1.6x per promotion level and is indexed by currentwork, so pay
 		// needs one entry per job id 0..11. Example: Shop Keeper (3.5) at level 2 gives 3.5*2.56 =
 		// 8.96, paid as 90 money per work.
-		paycurrent = pay [currentwork] * Mathf.Pow (System.Convert.ToSingle (1.6), workLevel);
+		paycurrent = pay [currentwork] * Mathf.Pow (1.6f, workLevel);
 		// The promotion target grows by the same 1.6x per level: 45 at level 0, 72 at level 1, 115
 		// at level 2.
-		BHappinessMax =System.Convert.ToInt32( 45 * Mathf.Pow (System.Convert.ToSingle (1.6), workLevel));
+		BHappinessMax =System.Convert.ToInt32( 45 * Mathf.Pow (1.6f, workLevel));
 		CCounter++;
 
 		barr = BHappiness;

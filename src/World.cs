@@ -835,10 +835,10 @@ public class World : MonoBehaviour
 				// Per game minute, Sick rises 0.1 (6 an hour) and the other needs about 0.0167 (1
 				// an hour). Sick climbs from 0 to 100 in about 1000 game minutes; the others take
 				// about 6000.
-				Sick+=Convert.ToSingle(0.1);
-				Sad+=Convert.ToSingle(0.016666);
-				Thirsty+=Convert.ToSingle(0.016666);
-				Hungry+=Convert.ToSingle(0.016666);
+				Sick+=0.1f;
+				Sad+=0.016666f;
+				Thirsty+=0.016666f;
+				Hungry+=0.016666f;
 
 				if (minutes >= 60) 
 				{ 
