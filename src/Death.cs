@@ -54,9 +54,8 @@ public class Death : MonoBehaviour {
         PayText.text = "Pay $"+System.Convert.ToInt32(75f*Mathf.Pow(1.2f,PlayerPrefs.GetInt("Deaths"))).ToString();
         Pay.onClick.AddListener(delegate{
         // The price is rounded as in the label; Money can go negative.
-        int Rand = PlayerPrefs.GetInt("Money")-System.Convert.ToInt32
-        (75f*Mathf.Pow(1.2f,PlayerPrefs.GetInt("Deaths")));
-        PlayerPrefs.SetInt("Money",Rand);
+        PlayerPrefs.SetInt("Money",PlayerPrefs.GetInt("Money")-System.Convert.ToInt32
+        (75f*Mathf.Pow(1.2f,PlayerPrefs.GetInt("Deaths"))));
         PlayerPrefs.SetInt("Deaths",PlayerPrefs.GetInt("Deaths")+1);
         PlayerPrefs.SetFloat("Sick",0);
         PlayerPrefs.SetFloat("Sad",0);

@@ -28,8 +28,7 @@ public class WorkScript : MonoBehaviour {
 			Debug.Log ("The ad was successfully shown.");
 			// A completed rewarded video grants a flat 100 money. Skipped or failed views grant
 			// nothing.
-			int temp = 100 + PlayerPrefs.GetInt ("Money");
-			PlayerPrefs.SetInt ("Money", temp);
+			PlayerPrefs.SetInt ("Money", 100 + PlayerPrefs.GetInt ("Money"));
 		} else if (result == ShowResult.Skipped) {
 			Debug.Log ("The ad was skipped before reaching the end.");
 		} else if (result == ShowResult.Failed) {
@@ -113,9 +112,8 @@ public class WorkScript : MonoBehaviour {
 		// Update hides it once the counter passes 180.
 		CCounter=-180;	
 		CanvasWorking.enabled=true;
-		double temp = paycurrent*10;
 		// Pay is scaled by ten and rounded to a whole amount, so 1.2 gives 12.
-		int money = System.Convert.ToInt32 (temp); 
+		int money = System.Convert.ToInt32 (paycurrent*10); 
 		PlayerPrefs.SetInt ("Money",PlayerPrefs.GetInt("Money")+money);
 		// Happiness rises only when the player works before hour 10 and falls when working after
 		// hour 16. The check reads Hours before it is overwritten below.

@@ -718,9 +718,8 @@ public class World : MonoBehaviour
 
 		Sick=Mathf.Max(Sick,0);
 		Sick=Mathf.Min(Sick,100);
-		float stre=PlayerPrefs.GetFloat("Strength");
 		// Convert.ToInt32 rounds halves to even, so a stored 25 gives 2 but 35 gives 4.
-		Strength=Convert.ToInt32(stre/10);
+		Strength=Convert.ToInt32(PlayerPrefs.GetFloat("Strength")/10);
 
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 
