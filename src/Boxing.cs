@@ -15,7 +15,7 @@ public class Boxing : MonoBehaviour {
     public Canvas ScoreCanvas;
     public Text Scores;
     int punches = 0;
-    bool pocco = true;
+    bool scorePending = true;
     public Button EndEx;
     // Use this for initialization
     void Start () {
@@ -49,14 +49,15 @@ public class Boxing : MonoBehaviour {
         if (minutes >= 0) {
             textTime.text = minutes.ToString("00")+":"+seconds.ToString("00");
         }
-        // pocco makes this run once; without it Sick would rise every frame after time ends.
-        if (minutes < 0 && pocco) {
+        // scorePending makes this run once; without it Sick would rise every frame after time
+        // ends.
+        if (minutes < 0 && scorePending) {
             // Integer division: 25 punches show Strength +2 and Energy 3, and Energy 3 is added to
             // Sick.
             Scores.text = "Punches : "+punches+"\nStrength : +"+punches/10+"\nUsed Energy : "+(punches/10+1);
             ScoreCanvas.enabled = true;
             PlayerPrefs.SetFloat("Sick",PlayerPrefs.GetFloat("Sick")+(punches/10+1));
-            pocco = false;
+            scorePending = false;
         }
     }
 }

@@ -9,7 +9,7 @@ public class Death : MonoBehaviour {
     public Canvas Died;
     public Canvas NoAd;
     int counter;
-    bool addss;
+    bool adRequested;
     public Button ShopButton;
    /// <summary>
    /// Only a finished ad revives; skipped or failed ads leave the player on the death screen.
@@ -64,7 +64,7 @@ public class Death : MonoBehaviour {
         Application.LoadLevel(PlayerPrefs.GetInt("Home"));
         });
         WatchAd.onClick.AddListener(delegate { 
-            addss = true;
+            adRequested = true;
             counter = 0;
         });
     }
@@ -72,15 +72,15 @@ public class Death : MonoBehaviour {
        // Counted in frames: the ad waits up to 180 frames, the no-ad notice then shows until frame
        // 300.
        counter++;
-       // addss stays true until the ad starts or times out, so a late-ready ad still plays.
-       if (Advertisement.IsReady("rewardedVideo") && addss) {
+       // adRequested stays true until the ad starts or times out, so a late-ready ad still plays.
+       if (Advertisement.IsReady("rewardedVideo") && adRequested) {
             var options = new ShowOptions { resultCallback = HandleShowResult };
             Advertisement.Show("rewardedVideo", options);
-            addss = false;
+            adRequested = false;
         }
-        if (counter == 180 && addss) {
+        if (counter == 180 && adRequested) {
             NoAd.enabled=true;
-            addss = false;
+            adRequested = false;
         }
         if (counter == 300) {
             NoAd.enabled=false;

@@ -23,7 +23,7 @@ public class FlatLow : MonoBehaviour {
     
     bool tap;
     bool leaving;
-    int leaveto,leavo;
+    int leaveto,fadeFrames;
     int home;
     // Use this for initialization
     void Start () {
@@ -55,14 +55,14 @@ public class FlatLow : MonoBehaviour {
     }
     void SeeWorld() {
         animator.SetBool("Blacking", true);
-        leavo = 0;
+        fadeFrames = 0;
         leaving = true;
         leaveto = 5;
     }
     
     void GoHome() {
         animator.SetBool("Blacking", true);
-        leavo = 0;
+        fadeFrames = 0;
         leaving = false;
     }
     void Sleep() {
@@ -93,14 +93,14 @@ public class FlatLow : MonoBehaviour {
         Thirstyy.transform.localScale = new Vector3(Thirsty / 200, Thirstyy.transform.localScale.y, Thirstyy.transform.localScale.z);
         Sadd.transform.localScale = new Vector3(Sad / 200, Sadd.transform.localScale.y, Sadd.transform.localScale.z);
         Ray rayToMouse = Camera.main.ScreenPointToRay(Input.mousePosition);
-        // leavo counts frames from a fade start; after 100 frames either the scene loads or the
-        // fade is cleared.
-        leavo++;
-        if (!leaving && leavo > 100) {
+        // fadeFrames counts frames from a fade start; after 100 frames either the scene loads or
+        // the fade is cleared.
+        fadeFrames++;
+        if (!leaving && fadeFrames > 100) {
             animator.SetBool("Blacking", false);
-            leavo = 0;
+            fadeFrames = 0;
         }
-        if (leaving && leavo > 100 ) {
+        if (leaving && fadeFrames > 100 ) {
             Application.LoadLevel(leaveto);
         }
         // isOverUI must hold "True" or "False"; any other text throws in ToBoolean.
@@ -181,7 +181,7 @@ public class FlatLow : MonoBehaviour {
                     }
                     else {
                         animator.SetBool("Blacking", true);
-                        leavo = 0;
+                        fadeFrames = 0;
                         leaveto = 1;
                         leaving = true;
                     }
@@ -204,7 +204,7 @@ public class FlatLow : MonoBehaviour {
        // Death needs all four stats at 100; leaveto 8 stops the fade restarting every frame.
        if (Sick >= 100 && Hungry >= 100 && Thirsty >= 100 && Sad >= 100 && leaveto != 8) {
             animator.SetBool("Blacking", true);
-            leavo = 0;
+            fadeFrames = 0;
             leaveto = 8;
             leaving = true;
        }

@@ -7,7 +7,7 @@ public class WorkScript : MonoBehaviour {
 	public Text TitleQual , TitleDesc;
 	public Canvas CanvasWork, CanvasPromote , CanvasApply, CanvasCantApply , CanvasWorking;
 	private int CCounter=0 , counter=0;
-	bool addss;
+	bool adRequested;
 	//local values
 	public int Hours;//work hours
 	public int BHappiness;//current happiness for promote bar
@@ -37,7 +37,7 @@ public class WorkScript : MonoBehaviour {
 	}
 	void Start () {
 		// The ad is shown from Update once it is ready, so the click only sets a flag.
-		ShowAds.onClick.AddListener (delegate {addss = true ; counter = 0;});
+		ShowAds.onClick.AddListener (delegate {adRequested = true ; counter = 0;});
 		currentwork =PlayerPrefs.GetInt("CurrentWork");
 		BHappiness = PlayerPrefs.GetInt ("BHappiness");
 		workLevel =PlayerPrefs.GetInt("workLevel");
@@ -344,10 +344,10 @@ public class WorkScript : MonoBehaviour {
 		// The flag stays set until an ad is ready, so a click made while loading is served later.
 		// The ShowAds component is disabled afterwards, which allows only one reward per scene
 		// load.
-		if (Advertisement.IsReady ("rewardedVideo") && addss) {
+		if (Advertisement.IsReady ("rewardedVideo") && adRequested) {
 			ShowOptions options = new ShowOptions { resultCallback = HandleShowResult };
 			Advertisement.Show ("rewardedVideo", options);
-			addss = false;
+			adRequested = false;
 			ShowAds.enabled = false;
 		}
 		// Progress is written to PlayerPrefs every frame, so Start restores it on the next load.

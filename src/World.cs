@@ -27,8 +27,8 @@ public class World : MonoBehaviour
 	private Vector3 cameraCurrent,cameraMove,mouseMove;
 	private float Sick,Hungry,Thirsty,Sad;
 	private bool tap=false,leaving=false;
-	private int leavo=0,leaveto;
-	private int hours,minutes,seconds,days,minos,home,foodkind=0;
+	private int fadeFrames=0,leaveto;
+	private int hours,minutes,seconds,days,quarterTicks,home,foodkind=0;
 	public int WeAreClosed=0;
 	public Text QualTitle,QualDesc,ClassesTaken;
 	private int Due,DaysDue,Money,Knowledge,Math,VehicleDrive,Physicss,Chemstry,Biology,Strength,Art,Law,Geography,Geology,Mechanics,History,Programming,Networks,Economics,ClassesToday,Experience,Spent,DaysWorked;
@@ -689,7 +689,7 @@ public class World : MonoBehaviour
 	void GoHome()
 	{
 		animator.SetBool ("Blacking", true);
-		leavo=0;
+		fadeFrames=0;
 		leaving=true;
 		// home doubles as a scene index: going home loads the scene whose number matches the owned
 		// home.
@@ -699,7 +699,7 @@ public class World : MonoBehaviour
 	void SeeWorld()
 	{
 		animator.SetBool ("Blacking", true);
-		leavo=0;
+		fadeFrames=0;
 
 	}
 	// Update is called once per frame
@@ -723,15 +723,15 @@ public class World : MonoBehaviour
 
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 
-		// leavo counts frames since the last fade began. Past 100 frames it either clears the fade
+		// fadeFrames counts frames since the last fade began. Past 100 frames it either clears the fade
 		// or, when leaving is set, loads scene leaveto.
-		leavo++;
-		if (leaving==false && leavo > 100) 
+		fadeFrames++;
+		if (leaving==false && fadeFrames > 100) 
 		{
 			animator.SetBool ("Blacking", false);
-			leavo=0;
+			fadeFrames=0;
 		}
-		if (leaving==true && leavo > 100) 
+		if (leaving==true && fadeFrames > 100) 
 		{
 			Application.LoadLevel(leaveto);
 		}
@@ -801,7 +801,7 @@ public class World : MonoBehaviour
 				{
 					// Starting at 75 means the scene loads after 26 more frames instead of the
 					// full 101.
-					leavo=75;
+					fadeFrames=75;
 					leaving=true;
 					leaveto=6;
 					Money-=5;
@@ -814,7 +814,7 @@ public class World : MonoBehaviour
 			
 			}
 			if (hitter.collider.name == "Work" && tap == true) {
-				leavo=75;
+				fadeFrames=75;
 				leaving=true;
 				leaveto=7;
 
@@ -826,10 +826,10 @@ public class World : MonoBehaviour
 		seconds += 1;
 		if (seconds * Time.deltaTime >= 0.25)
 		{
-			minos++;
-			if (minos>=4)
+			quarterTicks++;
+			if (quarterTicks>=4)
 			{
-				minos=0;
+				quarterTicks=0;
 				minutes++;
 				// Per game minute, Sick rises 0.1 (6 an hour) and the other needs about 0.0167 (1
 				// an hour). Sick climbs from 0 to 100 in about 1000 game minutes; the others take
@@ -868,7 +868,7 @@ public class World : MonoBehaviour
 						else
 						{
 							animator.SetBool ("Blacking", true);
-							leavo=0;
+							fadeFrames=0;
 							leaveto=1;
 							leaving=true;
 						}
@@ -946,7 +946,7 @@ public class World : MonoBehaviour
 		// restarting every frame afterwards.
 		if (Sick >= 100 && Hungry >= 100 && Thirsty >= 100 && Sad >= 100 && leaveto != 8) {
 			animator.SetBool ("Blacking", true);
-			leavo=0;
+			fadeFrames=0;
 			leaveto=8;
 			leaving=true;
 		}
